@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DoorColliderScript : MonoBehaviour {
+	public DoorColliderScript() {}
+	/// <summary>
+	/// Fires for any collider, not only the player; the broadcast reaches this object's children.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider other) {
+		Debug.Log("Enter Door Collider");
+		((Component)this).BroadcastMessage("OnOpenDoor");
+	}
+
+	public virtual void OnTriggerExit(Collider other) {
+		Debug.Log("Exit Door Collider");
+		((Component)this).BroadcastMessage("OnCloseDoor");
+	}
+
+	public virtual void Main() {
+	}
+}

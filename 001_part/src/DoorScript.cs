@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DoorScript : MonoBehaviour {
+	public DoorScript() {}
+	/// <summary>
+	/// Needs an Animation component holding clips named OpenDoor and CloseDoor.
+	/// </summary>
+	public virtual void OnOpenDoor() {
+		((Component)this).animation.Play("OpenDoor");
+	}
+
+	public virtual void OnCloseDoor() {
+		((Component)this).animation.Play("CloseDoor");
+	}
+
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class JSUseExample : MonoBehaviour {
+	public JSUseExample() {}
+	public virtual void OnGUI() {
+		// Button at 10,70; SendMessage calls ConnectToPlaySertivce on every script on this
+		// GameObject.
+		if (GUI.Button(new Rect(10, 70, 200, 70), "Connect"))
+			((Component)this).gameObject.SendMessage("ConnectToPlaySertivce");
+	}
+
+	public virtual void PlayerConnectd() {
+		Debug.Log("Player Connected Event received");
+	}
+
+	public virtual void PlayerDisconected() {
+		Debug.Log("Player Disconected Event received");
+	}
+
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PortcullisColliderScript : MonoBehaviour {
+	public PortcullisColliderScript() {}
+	/// <summary>
+	/// Any collider entering opens; BroadcastMessage reaches this object and all its children, such
+	/// as PortcullisScript.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider other) {
+		Debug.Log("Enter Portcullis Collider");
+		((Component)this).BroadcastMessage("OnOpenDoor");
+	}
+
+	public virtual void OnTriggerExit(Collider other) {
+		Debug.Log("Exit Portcullis Collider");
+		((Component)this).BroadcastMessage("OnCloseDoor");
+	}
+
+	public virtual void Main() {
+	}
+}

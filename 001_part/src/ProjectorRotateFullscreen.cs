@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ProjectorRotateFullscreen : MonoBehaviour {
+	public Projector projector;
+	public ProjectorRotateFullscreen() {}
+	public virtual void Start() {
+		projector = (Projector)((Component)this).GetComponent(typeof(Projector));
+	}
+
+	/// <summary>
+	/// Copies the shared static caustics texture every frame; needs a Projector on this object.
+	/// </summary>
+	public virtual void Update() {
+		projector.material.SetTexture("_MainTex", (Texture)SmartWaterBrain.causticsTexture);
+	}
+
+	public virtual void Main() {
+	}
+}
