@@ -172,19 +172,19 @@ public void  CheckVersion () {
 
 //Find the currentshader and currentmaterial
 public void  InitShaders () {
-	// Both arrays are one slot longer than the path list, and the loops stop at Length-2. Slots
-	// that are never loaded stay null. watertype must therefore point at a loaded slot, otherwise
-	// the shader lookups in PrivateInit find nothing.
+	// Both arrays are one slot longer than the path list, and the loops load every path. Slots
+	// past the paths stay null (the under paths end at type 14). watertype must therefore point at
+	// a loaded slot, otherwise the shader lookups in PrivateInit find nothing.
 	storedmaterialwater= new  UnityEngine.Material[pathmaterial.Length+1];
 	storedmaterialunder= new  UnityEngine.Material[pathmaterial.Length+1];
 	var i =0;
-	for (i = 0; (i <= (pathmaterial.Length - 2)); i++) {
+	for (i = 0; (i <= (pathmaterial.Length - 1)); i++) {
 		storedmaterialwater[i]=Resources.Load(pathmaterial[i],(typeof(Material)))as Material;
 	}
 	if ( materialindependant==false ) {
 		// The underwater materials are only loaded from Resources when the material is not
 		// independent. In independent mode, currentundermaterial has to be assigned by hand.
-		for (i = 0; (i <= (pathsu.Length - 2)); i++) {
+		for (i = 0; (i <= (pathsu.Length - 1)); i++) {
 			storedmaterialunder[i]=Resources.Load(pathsu[i],(typeof(Material)))as Material;
 		}
 	}//NullCheckEnds
