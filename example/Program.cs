@@ -25,6 +25,10 @@ public static class Program {
 	public static void Act(string line) {
 		string[] w = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
 		if (w.Length == 0 || w[0].StartsWith("#")) return;
+		if ((w[0] == "send" || w[0] == "set" || w[0] == "show") && Host.Find(w[1]) == null) {
+			Console.WriteLine("no object " + w[1]);
+			return;
+		}
 		switch (w[0]) {
 		case "run":
 			for (int i = 0; i < int.Parse(w[1]) && !Host.quit; i++) Host.Frame(FrameTime);
@@ -47,6 +51,7 @@ public static class Program {
 			break;
 		case "set": Set(Host.Find(w[1]), w[2], w.Skip(3).ToArray()); break;
 		case "load": Host.Load(Level(w[1])); break;
+		case "pick": Gallery.Pick(w[1]); break;
 		case "screen": foreach (string s in Host.screen) Console.WriteLine(s); break;
 		case "show": Show(Host.Find(w[1]).transform, ""); break;
 		default: Console.WriteLine("unknown action: " + line); break;
@@ -87,6 +92,8 @@ public static class Program {
 		case Projector projector: return "projector _MainTex " + projector.material.GetTexture("_MainTex");
 		case Fog fog: return "fog " + RenderSettings.fog + " " + RenderSettings.fogColor + " density " + RenderSettings.fogDensity + ", ambient " + RenderSettings.ambientLight;
 		case CursorScript cursor: return "cursor shown " + Screen.showCursor;
+		case Horse horse: return "horse power " + horse.Power.ToString("0.##");
+		case UILabel label: return "label \"" + label.text + "\"";
 		case CameraFade fade: return "fade alpha " + fade.alpha.ToString("0.##");
 		default: return null;
 		}

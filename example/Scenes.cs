@@ -7,6 +7,9 @@ public static partial class Scenes {
 		Host.AddScene("menu", Menu);
 		Host.AddScene("first person", FirstPerson);
 		Host.AddScene("top view", TopView);
+		Host.AddScene("horse", HorseGame);
+		Host.AddScene("wp8", Wp8);
+		Host.AddScene("multimedia", Multimedia);
 	}
 
 	static GameObject Make(string name, float x, float y, float z, Transform parent = null, string tag = "Untagged") {

@@ -435,12 +435,12 @@ public class GameManager : MonoBehaviour
                     horseWaitSound = true;
                     gameResuming = true;
 
-                    // Each unit is the whole elapsed span, not a remainder. After 90 seconds,
-                    // timeM is 1 and timeS is 90, so both get subtracted from the saved values.
+                    // The elapsed span comes off once: whole hours, then the minutes and seconds
+                    // left over. After 90 seconds, timeM is 1 and timeS is 30.
                     // SetTime receives the raw differences, which can be negative.
                     int timeH = (int)((DateTime.Now - player.HorseLastFatigueSaveTime).TotalHours);
-                    int timeM = (int)((DateTime.Now - player.HorseLastFatigueSaveTime).TotalMinutes);
-                    int timeS = (int)((DateTime.Now - player.HorseLastFatigueSaveTime).TotalSeconds);
+                    int timeM = (DateTime.Now - player.HorseLastFatigueSaveTime).Minutes;
+                    int timeS = (DateTime.Now - player.HorseLastFatigueSaveTime).Seconds;
 
                     float h = player.HorseLastFatigueTime.x - timeH;
                     float m = player.HorseLastFatigueTime.y - timeM;

@@ -14,11 +14,18 @@ public class MultimediaSceneController : MonoBehaviour {
 	}
 
 	public void PickImage() {
-		
+		WSAMultimediaManager.OnImagePicked += ImagePicked;
+		WSAMultimediaManager.PickImageFromGallery();
 	}
 
 
 	public void SaveScreenshot() {
-		
+		WSAMultimediaManager.SaveScreenshot();
+	}
+
+	private void ImagePicked(WSAImagePickedResult result) {
+		// Detaches this handler, so each PickImage shows one picked image.
+		WSAMultimediaManager.OnImagePicked -= ImagePicked;
+		SampleImage.sprite = Sprite.Create(result.Image, new Rect(0, 0, result.Image.width, result.Image.height), new Vector2(0.5f, 0.5f));
 	}
 }

@@ -20,7 +20,7 @@ public class WP8Dialog : WP8PopupBase {
 
 
 	public void init() {
-	
+		WP8NativeLayer.ShowPopUp(title, message, OnOkDel, OnCancelDel);
 	}
 	
 	/// <summary>

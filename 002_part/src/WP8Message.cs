@@ -20,7 +20,7 @@ public class WP8Message : WP8PopupBase {
 
 
 	public void init() {
-	
+		WP8NativeLayer.ShowPopUp(title, message, onPopUpCallBack, null);
 	}
 	
 	/// <summary>

@@ -9,10 +9,12 @@ public class WP8NativeUtils  {
 	
 
 	public static void ShowPreloader() {
+		WP8NativeLayer.ShowPreloader();
 	}
 	
 	
 	public static void HidePreloader() {
+		WP8NativeLayer.HidePreloader();
 	}
 	
 	

@@ -20,10 +20,13 @@ public class WP8RateUsPopUp : WP8PopupBase {
 
 
 	public void init() {
-	
+		WP8NativeLayer.ShowPopUp(title, message, OnOkDel, OnCancelDel);
 	}
 	
-	public void OnOkDel() {}
+	public void OnOkDel() {
+		OnComplete(WP8DialogResult.YES);
+		Destroy(gameObject);
+	}
 	
 	/// <summary>
 	/// Cancel reports DECLINED rather than NO, unlike WP8Dialog.

@@ -1,8 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Has no members, so an instance carries no data.
+/// Carries the image picked from the gallery.
 /// </summary>
 public class WSAImagePickedResult {
 
+	public Texture2D Image;
+
+	public WSAImagePickedResult(Texture2D image) {
+		Image = image;
+	}
 }

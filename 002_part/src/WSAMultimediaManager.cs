@@ -16,7 +16,11 @@ using SA.Models;
 public class WSAMultimediaManager
 {
 
-	public static void PickImageFromGallery() {}
+	public static System.Action<WSAImagePickedResult> OnImagePicked = delegate(WSAImagePickedResult result) {};
+
+	public static void PickImageFromGallery() {
+		Gallery.PickImage(tex => OnImagePicked(new WSAImagePickedResult(tex)));
+	}
 
 	public static void SaveScreenshot() {
 		ScreenshotMaker.Create().OnScreenshotReady += ScreenshotReady;		
