@@ -40,7 +40,6 @@ namespace UnityEngine {
 		internal Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
 		public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) ? (float)v : 0; }
 		internal void RootMotion(float deltaTime) {
 			if (!applyRootMotion) return;
