@@ -46,14 +46,11 @@ public static partial class Scenes {
 
 	static void MenuItem(GameObject parent, string name, float pY, int scene) {
 		GameObject go = Make(name, 512 / 1024f, pY / 600f, 0, parent.transform);
-		GUITexture texture = go.AddComponent<GUITexture>();
-		texture.texture = Blank(name);
-		texture.pixelInset = new Rect(-100, -20, 200, 40);
+		go.AddComponent<GUITexture>().pixelInset = new Rect(-100, -20, 200, 40);
 		menupos item = go.AddComponent<menupos>();
 		item.pX = 512;
 		item.pY = pY;
 		item.loading_scene = scene;
-		item.Loading_Screen = Blank("loading");
 	}
 
 	static void FirstPerson() {

@@ -86,10 +86,8 @@ namespace UnityEngine {
 	public class RenderTexture : Texture { }
 
 	public class Sprite : Object {
-		public Texture2D texture;
-		public Rect rect;
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) {
-			return new Sprite { texture = texture, rect = rect, name = texture.name };
+			return new Sprite { name = texture.name };
 		}
 	}
 
@@ -98,7 +96,6 @@ namespace UnityEngine {
 	/// <summary>Drawn at its transform's viewport position plus pixelInset; the host sends it the OnMouse messages.</summary>
 	public class GUITexture : GUIElement {
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-		public Texture texture;
 		public Rect pixelInset;
 		internal Rect ScreenRect() {
 			return new Rect(transform.position.x * Screen.width + pixelInset.x, transform.position.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace UnityEngine {
 	public enum RuntimePlatform { LinuxPlayer, Android }
-	public enum KeyCode { None, Space, Escape, E, LeftShift }
+	public enum KeyCode { Space, Escape, E, LeftShift }
 
 	public static class Application {
 		public static bool isPlaying = true;

@@ -34,13 +34,12 @@ namespace UnityEngine {
 		static bool Inside(Vector3 p, Vector3 min, Vector3 max) {
 			return p.x > min.x && p.x < max.x && p.y > min.y && p.y < max.y && p.z > min.z && p.z < max.z;
 		}
-		internal bool Solid { get { return enabled && !isTrigger && gameObject.activeInHierarchy; } }
 	}
 
 	public class BoxCollider : Collider { }
 
 	[Flags]
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+	public enum CollisionFlags { None = 0, Below = 4 }
 
 	public class CharacterController : Collider {
 		public CharacterController() { size = new Vector3(1, 2, 1); }
@@ -50,7 +49,7 @@ namespace UnityEngine {
 			float oldBottom = Min.y;
 			transform.position += motion;
 			foreach (Collider c in Physics.Colliders())
-				if (c != this && c.Solid && motion.y < 0 && Overlaps(c) && oldBottom >= c.Max.y - 0.01f) {
+				if (c != this && !c.isTrigger && motion.y < 0 && Overlaps(c) && oldBottom >= c.Max.y - 0.01f) {
 					transform.position += new Vector3(0, c.Max.y - Min.y, 0);
 					flags |= CollisionFlags.Below;
 				}
@@ -77,11 +76,11 @@ namespace UnityEngine {
 					if (c is Collider col && col.enabled && !c.destroyed) all.Add(col);
 			return all;
 		}
-		/// <summary>The nearest solid box the ray enters within maxDistance.</summary>
+		/// <summary>The nearest box that is not a trigger the ray enters within maxDistance.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) {
 			hitInfo = new RaycastHit();
 			foreach (Collider c in Colliders())
-				if (c.Solid && c.Hit(ray, out float d) && d <= maxDistance && (hitInfo.collider == null || d < hitInfo.distance))
+				if (!c.isTrigger && c.Hit(ray, out float d) && d <= maxDistance && (hitInfo.collider == null || d < hitInfo.distance))
 					hitInfo = new RaycastHit { collider = c, distance = d };
 			return hitInfo.collider != null;
 		}
