@@ -75,9 +75,11 @@ public class HorseGameTests {
 
 	[Fact]
 	public void RiderWalksMountsSteersAndDismounts() {
-		Play.Run("horse", "run 1", "axis Vertical 1", "run 10");
+		Play.Run("horse", "run 1", "send Manager SelectHorse 0", "send Manager GameStart", "hold E", "run 1", "release E", "axis Vertical 1", "run 10");
 		Assert.Equal(1f, Play.Get<Animator>("Rider").GetFloat("Speed"));
 		Assert.Equal(0.2f, Play.Position("Rider").z, 2);
+		Play.More("run 20", "axis Vertical 0", "run 81");
+		Assert.Null(Host.Find("Rider").transform.parent);
 		Mount();
 		Assert.Same(Game.selectedHorse.transform.Find("backBone"), Host.Find("Rider").transform.parent);
 		Assert.Equal(1, Play.Get<cameraFollow>("Main Camera").selectedCamera);
@@ -114,7 +116,7 @@ public class HorseGameTests {
 	public void DogStopsIdlingBarksAndFollows() {
 		Play.Run("horse", "run 1", "set Rider Transform.position 3 0 -2");
 		int plays = Play.Get<AudioSource>("dog").plays;
-		Play.More("hold E", "run 1", "release E");
+		Play.More("hold E", "run 1", "release E", "run 10");
 		Assert.False(Play.Get<DogControl>("dog").idling);
 		Assert.Equal(plays + 1, Play.Get<AudioSource>("dog").plays);
 		Play.More("set Rider Transform.position 3 0 -10", "run 100");
@@ -217,11 +219,12 @@ public class HorseGameTests {
 		Assert.True(save.GameResuming && save.HorseWaiting);
 		Assert.Equal(Game.selectedHorse.transform.position, save.LastHorsePosition);
 		Assert.Equal(new Vector3(0, 0, 59), save.HorseLastFatigueTime);
-		Play.More("run 100", "send Manager OnApplicationPause false", "run 1");
-		Assert.Equal("00:59", Play.Get<Text>("WaitTime").text);
-		Play.More("load horse", "run 1", "send Manager GameStart", "run 1");
+		Play.More("run 100", "send Manager OnApplicationPause false", "run 125");
+		Assert.Equal("00:57", Play.Get<Text>("WaitTime").text);
+		Play.More("send Manager OnApplicationPause true", "load horse", "run 1", "send Manager GameStart", "run 1");
 		Assert.Equal(save.LastHorsePosition, Game.selectedHorse.transform.position);
-		Assert.Equal("00:59", Play.Get<Text>("WaitTime").text);
+		Play.More("run 125");
+		Assert.Equal("00:55", Play.Get<Text>("WaitTime").text);
 	}
 
 	[Fact]

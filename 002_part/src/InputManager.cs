@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The player's input, read from the keyboard each frame. use stays set until a reader clears it.
+/// The player's input, read from the keyboard each frame. use is set only in the frame E goes down.
 /// </summary>
 public class InputManager : MonoBehaviour
 {
@@ -20,9 +20,7 @@ public class InputManager : MonoBehaviour
         run = Input.GetKey(KeyCode.LeftShift);
         walk = vertical > 0;
         backWalk = vertical < 0;
-        if (Input.GetKeyDown(KeyCode.E)){
-            use = true;
-        }
+        use = Input.GetKeyDown(KeyCode.E);
     }
 
     // Releases of the on-screen forward and speed buttons.

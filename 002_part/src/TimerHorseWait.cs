@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The horse's rest countdown of `minutes`. A rest starts from the full time unless SetTime gave what was left.
+/// The horse's rest countdown of `minutes`. A rest starts from the full time unless SetTime gave what was left or it already runs.
 /// </summary>
 public class TimerHorseWait : MonoBehaviour
 {
@@ -37,7 +37,7 @@ public class TimerHorseWait : MonoBehaviour
     public void PauseTimer(){ paused = true; }
 
     public void UnPauseTimer(){
-        if (!timeSet){
+        if (paused && !timeSet){
             left = minutes * 60;
         }
         timeSet = false;
