@@ -21,9 +21,13 @@ public class WalkthroughTests {
 		Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 0.5f), Play.Get<GUITexture>("First Person Item").color);
 		Play.More("send \"First Person Item\" Show false");
 		Assert.False(Play.Get<GUITexture>("First Person Item").enabled);
-		string output = Play.More("run 1", "send \"First Person Item\" Show true", "run 1", "click 512 450");
+		// A camera kept through the load shows the loading fade.
+		CameraFade fade = Play.Get<CameraFade>("Main Camera");
+		Object.DontDestroyOnLoad(fade);
+		string output = Play.More("run 1", "send \"First Person Item\" Show true", "run 1", "click 512 450", "run 1");
 		Assert.True(menupos.loading_on);
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(fade.alpha > 0);
 		Assert.DoesNotContain("no receiver", output);
 	}
 

@@ -19,7 +19,7 @@ public class ProjectorRotateCaustics : MonoBehaviour {
 		// causticsTexture.
 		if (!parent)
 			MonoBehaviour.print("Object has no parent");
-		SmartWaterBrain brain = (SmartWaterBrain)((Component)parent).GetComponent(typeof(SmartWaterBrain));
+		SmartWaterBrain brain = parent ? (SmartWaterBrain)((Component)parent).GetComponent(typeof(SmartWaterBrain)) : null;
 		if (!brain)
 			MonoBehaviour.print("Parent has no SmartWaterBrain script");
 		projector.material.SetTexture("_MainTex", (Texture)SmartWaterBrain.causticsTexture);

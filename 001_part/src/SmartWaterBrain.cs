@@ -256,9 +256,6 @@ bool usunderwatertrue=true;
 	// textures index1 runs 0..3 and its partner 1..4, so mainwater needs at least 2 entries.
 	index1=(int)(((Time.time*framesPerSecond)/20)%((mainwater.Length-1)));
 	maintexTexture=mainwater[index1] as Texture2D;
-	//Using only movement, use for static settings
-	movexi = movexi+(movex/10000);
-	moveyi = moveyi+(movey/10000);
 	//Static animation for caustics
 	index = (int)((Time.time*framesPerSecond)%caustics.Length);
 	causticsTexture=caustics[index] as Texture2D;
@@ -288,7 +285,7 @@ bool usunderwatertrue=true;
 	//Code for mobile devices;
 	float myperformance=0.5f;
 	//Set the water type render failback
-	if ( storedmaterialwater[watertype] == null ) {
+	if ( storedmaterialwater.Length <= watertype || storedmaterialwater[watertype] == null ) {
 		InitShaders ();
 	}//NullCheckEnds
 	// This runs every frame so that switching watertype or statusunderwater in the inspector takes

@@ -56,8 +56,6 @@ public class menupos : MonoBehaviour {
 		if (loading_on) {
 			((Component)Camera.main).SendMessage("fadeOut");
 			GUI.depth = -10;
-			if (Application.isPlaying)
-				((Component)Camera.main).SendMessage("fadeIn");
 		}
 		// Once loading finishes, the flag clears and the camera is asked to fade in.
 		if (!Application.isLoadingLevel) {
