@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -83,11 +84,18 @@ public class HorseGameTests {
 		Mount();
 		Assert.Same(Game.selectedHorse.transform.Find("backBone"), Host.Find("Rider").transform.parent);
 		Assert.Equal(1, Play.Get<cameraFollow>("Main Camera").selectedCamera);
+		// Another horse just ahead takes neither the steering nor the dismount.
+		UnityEngine.Object.Instantiate(Game.horsePrebs[1].HorsePrefab, new Vector3(0, 0.5f, 8), Quaternion.identity);
 		Play.More("axis Vertical 1", "run 50");
 		Assert.Equal(8f, Game.selectedHorse.transform.position.z, 1);
 		Play.More("axis Vertical 0", "hold E", "run 1");
 		Assert.Null(Host.Find("Rider").transform.parent);
 		Assert.Equal(0, Play.Get<cameraFollow>("Main Camera").selectedCamera);
+		Assert.False(Game.selectedHorse.GetComponent<HorseControl>().canControll);
+		// A dismount before the rider is seated leaves the horse alone.
+		Play.Run("horse", "run 1", "send Manager SelectHorse 0", "send Manager GameStart", "axis Vertical 1", "run 30", "axis Vertical 0",
+			"hold E", "run 1", "release E", "run 10", "hold E", "run 1", "release E", "run 90");
+		Assert.Null(Host.Find("Rider").transform.parent);
 		Assert.False(Game.selectedHorse.GetComponent<HorseControl>().canControll);
 	}
 
@@ -225,6 +233,8 @@ public class HorseGameTests {
 		Assert.Equal(save.LastHorsePosition, Game.selectedHorse.transform.position);
 		Play.More("run 125");
 		Assert.Equal("00:55", Play.Get<Text>("WaitTime").text);
+		Play.More("run 3000");
+		Assert.False(Saved.HorseWaiting);
 	}
 
 	[Fact]
@@ -252,8 +262,12 @@ public class HorseGameTests {
 		Assert.Equal(1, audio.plays);
 		Play.More("run 150");
 		Assert.Equal(2, audio.plays);
-		Assert.NotEqual("bark 0", audio.clip.name);
-		Play.Get<AnimalSounds>("dog").PlaySound();
-		Assert.Equal(3, audio.plays);
+		HashSet<string> clips = new HashSet<string>();
+		for (int i = 0; i < 20; i++) {
+			Play.Get<AnimalSounds>("dog").PlaySound();
+			clips.Add(audio.clip.name);
+		}
+		Assert.Equal(22, audio.plays);
+		Assert.Equal(3, clips.Count);
 	}
 }

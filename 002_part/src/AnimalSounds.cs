@@ -13,9 +13,8 @@ public class AnimalSounds : MonoBehaviour {
 	
 	void Update () 
 	{
-		// The int overload excludes 3, so the index is 1 or 2 and sounds needs at least three
-		// clips.
-		int choosenSound = Random.Range(1,3);
+		// The int overload excludes sounds.Length, so any clip of sounds may be chosen.
+		int choosenSound = Random.Range(0,sounds.Length);
 		
 		timer += Time.deltaTime;
 		
@@ -32,7 +31,7 @@ public class AnimalSounds : MonoBehaviour {
 	
 	public void PlaySound()
 	{
-		int choosenSound = Random.Range(1,3);
+		int choosenSound = Random.Range(0,sounds.Length);
 		gameObject.GetComponent<AudioSource>().clip = sounds[choosenSound];
 		gameObject.audio.Play();
 	}

@@ -108,11 +108,12 @@ public class GameManager : MonoBehaviour
         if (horseWaiting){
             guiManager._PanelHorseWait.txtTime.text = timerHorseWait.GetTime();
             // When the rest countdown ends, the ride resumes with full power, and the full power
-            // is saved so a restart does not bring back the exhausted state.
+            // and the rest's end are saved so a restart does not bring back the exhausted state.
             if (timerHorseWait.TimeFinished){
                 GameResume();
                 selectedHorse.GetComponent<Horse>().Power = 100;
                 player = prefManager.GetPlayer();
+                player.HorseWaiting = false;
                 player.HorseLastPower[selectedHorseInt] = 100;
                 prefManager.SetPlayer(player);
             }

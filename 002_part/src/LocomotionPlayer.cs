@@ -78,10 +78,11 @@ public class LocomotionPlayer : MonoBehaviour
 	
 		if(Physics.Raycast(ray, out dist, 3))
 		{
-			if(dist.transform.gameObject.tag == "Horse")
+			if(dist.transform.gameObject.tag == "Horse" && !ridingHorse)
 			{
 				
-				// Any horse looked at becomes the current horse, even without pressing use.
+				// Any horse looked at while not riding becomes the current horse, even without
+				// pressing use.
 				currentHorse = dist.transform.gameObject;
 
 				horseControl = currentHorse.GetComponent<HorseControl>();
@@ -221,8 +222,9 @@ public class LocomotionPlayer : MonoBehaviour
 	IEnumerator getOnHorse()
 	{
 		// The horse cannot be steered, and the player isn't parented to it, until 1.6 s have
-		// passed.
+		// passed; a dismount before then leaves it so.
 		yield return new WaitForSeconds(1.6f);
+		if (!ridingHorse) yield break;
 	   
 		animator.applyRootMotion = false;
 		currentHorse.GetComponent<HorseControl>().canControll = true;
