@@ -143,9 +143,9 @@ public IEnumerator  Start () {
 	// Time" with a Light must exist, or Start stops here.
 	mainTerrain = GameObject.Find("Terrain");
 	//Search for the main camera
-	mycam =  (Camera)Camera.main.gameObject.GetComponent(typeof(Camera)) as Camera;
+	mycam =  (Camera)Camera.main.gameObject.GetComponent(typeof(Camera));
 	//Search for the sun light
-	mysun = (Light)GameObject.Find("light Real Time").GetComponent(typeof(Light)) as Light;
+	mysun = (Light)GameObject.Find("light Real Time").GetComponent(typeof(Light));
 	//For multiple planes feature
 	cam = mycam;
     sun = mysun;
@@ -157,9 +157,8 @@ public IEnumerator  Start () {
 	//For mobile only
 	if (autosetup==true) {
 		//Automatic settings during first iteration for mobile devices
-		var platform=Application.platform;
 		// When autosetup is on, Android is forced to type 0 before the materials are chosen.
-		if (platform == RuntimePlatform.Android) watertype=0;
+		if (Application.platform == RuntimePlatform.Android) watertype=0;
 	}
 	//Call init shaders function
 	InitShaders ();
@@ -194,19 +193,17 @@ public void  InitShaders () {
 
 //Private initialization method that is only called locally. This method has become necessary since the new unity3.5 inspector release.
 public void  PrivateInit () {
-	//For usunderwatertrue
-	bool truth=true;
 	//Set the underwater or water shader and the main material property
-	if (statusunderwater==(bool)truth)
+	if (statusunderwater)
 		if ( materialindependant==true ){
 			currentmaterial=currentundermaterial;
-			currentshader=currentmaterial.shader as Shader;
+			currentshader=currentmaterial.shader;
 		}
 		else {
 			// Underwater mode in non-independent mode indexes the under array with the same
 			// watertype as the surface.
-			currentmaterial=storedmaterialunder[watertype] as Material;
-			currentshader=currentmaterial.shader as Shader;
+			currentmaterial=storedmaterialunder[watertype];
+			currentshader=currentmaterial.shader;
 		}
 	else
 		if ( materialindependant==true ) {
@@ -215,19 +212,17 @@ public void  PrivateInit () {
 			if (excurrentmaterial==null)
 				excurrentmaterial=storedmaterialwater[watertype];
 			currentmaterial=excurrentmaterial;
-			currentshader=currentmaterial.shader as Shader;
+			currentshader=currentmaterial.shader;
 		}
 		else {
-			currentmaterial=storedmaterialwater[watertype] as Material;
-			currentundermaterial=storedmaterialunder[watertype] as Material;
-			currentshader=storedmaterialwater[watertype].shader as Shader;
+			currentmaterial=storedmaterialwater[watertype];
+			currentundermaterial=storedmaterialunder[watertype];
+			currentshader=storedmaterialwater[watertype].shader;
 		}
 }//FunctionEnds
 
 //Variable Initiali: Shader Setup Limnitless
 public void  LateUpdate () {
-//For usunderwatertrue
-bool usunderwatertrue=true;
 //Non static version of the material setup when in play mode
 	 mycamstatic=mycam;
 	//fix for some values must to be larger then 0
@@ -282,8 +277,6 @@ bool usunderwatertrue=true;
 		rotation.x = tiltx;
 		transform.rotation = rotation;
 	}//NullCheckEnds
-	//Code for mobile devices;
-	float myperformance=0.5f;
 	//Set the water type render failback
 	if ( storedmaterialwater.Length <= watertype || storedmaterialwater[watertype] == null ) {
 		InitShaders ();
@@ -297,14 +290,14 @@ bool usunderwatertrue=true;
 //Send texture information
 if (watertype!=7) {
 			currentmaterial.SetFloat("_Mix",indexf1);
-			currentmaterial.SetTexture("_MainTex",maintexTexture as Texture2D);
-			currentmaterial.SetTexture("_MainTex1",maintexTexture1 as Texture2D);
+			currentmaterial.SetTexture("_MainTex",maintexTexture);
+			currentmaterial.SetTexture("_MainTex1",maintexTexture1);
 			//Fix for #7 to #14 thus starts with zero
-			if (watertype<9) currentmaterial.SetTexture("_ReflectionTex",reflectionTexture as Texture2D);
+			if (watertype<9) currentmaterial.SetTexture("_ReflectionTex",reflectionTexture);
 		}//disable for undderwater usage
-		currentmaterial.SetTexture("_Caustics",causticsTexture as Texture2D);
-		currentmaterial.SetTexture("_Bump",bumpTexture as Texture2D);
-		currentmaterial.SetTexture("_Fresnel",fresnelTexture as Texture2D);
+		currentmaterial.SetTexture("_Caustics",causticsTexture);
+		currentmaterial.SetTexture("_Bump",bumpTexture);
+		currentmaterial.SetTexture("_Fresnel",fresnelTexture);
 		//Adjust color to the sun , also the color can be editableSet colors
 		currentmaterial.SetColor("_WaterColor",mainColor);
 		// The caustic and sun colours follow the light's colour each frame, so tinting the light
@@ -333,7 +326,7 @@ if (watertype!=7) {
 		//Floats used to create a circular movement
 		currentmaterial.SetFloat("_BendA",Mathf.Cos(Time.time*framesPerSecond/1000*0.5f)-0.5f+movexi);
 		currentmaterial.SetFloat("_BendB",Mathf.Sin(Time.time*framesPerSecond/1000*0.5f)+0.5f+moveyi);
-		currentmaterial.SetTexture("_Foam",foamTexture as Texture2D);
+		currentmaterial.SetTexture("_Foam",foamTexture);
 		currentmaterial.SetFloat("_FoamStrenght",foamstrenght);
 		//control over depth calulations
 		currentmaterial.SetFloat("_DepthFactor",(10-depthfactor));
@@ -347,12 +340,12 @@ if (watertype!=7) {
 		// Coastal fade is sent at a fifth of its value here, and types 1 and 3 resend it unscaled.
 		currentmaterial.SetFloat("_CoastalFade",coastalfade/5);
 		currentmaterial.SetFloat("_SunLight",mysun.intensity);
-		currentmaterial.SetFloat("_FoamOnOff",(float)foamonoff);
+		currentmaterial.SetFloat("_FoamOnOff",foamonoff);
 		currentmaterial.SetFloat("_Flow",flow);
 		currentmaterial.SetTexture("_DepthMap",currentdepthmap);
 	}//NullCheckEnds
 	//Effects when underwater true
-	if ( statusunderwater==(bool)usunderwatertrue ) {
+	if ( statusunderwater ) {
 		currentmaterial.SetFloat("_FoamStrenght",(foamstrenght*5));
 		//Use sharper edges for reflection
 		currentmaterial.SetFloat("_SunSpread",sunspread);
@@ -396,7 +389,7 @@ if (watertype!=7) {
 			currentmaterial.SetFloat("_Mix4",(mix4*0.2f));
 			currentmaterial.SetFloat("_MovX",(movexi*0.2f));
 			currentmaterial.SetFloat("_MovY",(moveyi*0.2f));
-			currentmaterial.SetFloat("_WavesOnOff",(float)wavesonoff);
+			currentmaterial.SetFloat("_WavesOnOff",wavesonoff);
 			currentmaterial.SetFloat("_WavesAmplitude",(wavesamplitude*10));
 			currentmaterial.SetFloat("_WavesFrequency",(wavesfrequency*0.05f));
 			currentmaterial.SetFloat("_WavesStepness",wavesstepness);
@@ -423,7 +416,7 @@ if (watertype!=7) {
 			currentmaterial.SetFloat("_MovY",(moveyi*0.2f));
 			//Not "Gamma Correct" at this stage;
 			currentmaterial.SetFloat("_Gamma",gamma);
-			currentmaterial.SetFloat("_WavesOnOff",(float)wavesonoff);
+			currentmaterial.SetFloat("_WavesOnOff",wavesonoff);
 			currentmaterial.SetFloat("_WavesAmplitude",(wavesamplitude*10));
 			currentmaterial.SetFloat("_WavesFrequency",(wavesfrequency*0.05f));
 			currentmaterial.SetFloat("_WavesStepness",wavesstepness);
@@ -513,7 +506,7 @@ if (watertype!=7) {
 			currentmaterial.SetFloat("_Mix4",(mix4*0.2f));
 			currentmaterial.SetFloat("_MovX",(movexi*0.2f));
 			currentmaterial.SetFloat("_MovY",(moveyi*0.2f));
-			currentmaterial.SetFloat("_WavesOnOff",(float)wavesonoff);
+			currentmaterial.SetFloat("_WavesOnOff",wavesonoff);
 			currentmaterial.SetFloat("_WavesAmplitude",(wavesamplitude));
 			currentmaterial.SetFloat("_WavesFrequency",(wavesfrequency*0.01f));
 			currentmaterial.SetFloat("_WavesStepness",(wavesstepness*0.1f));
@@ -536,7 +529,7 @@ if (watertype!=7) {
 			currentmaterial.SetFloat("_Mix4",(mix4*0.2f));
 			currentmaterial.SetFloat("_MovX",(movexi*0.2f));
 			currentmaterial.SetFloat("_MovY",(moveyi*0.2f));
-			currentmaterial.SetFloat("_WavesOnOff",(float)wavesonoff);
+			currentmaterial.SetFloat("_WavesOnOff",wavesonoff);
 			currentmaterial.SetFloat("_WavesAmplitude",(wavesamplitude));
 			currentmaterial.SetFloat("_WavesFrequency",(wavesfrequency*0.01f));
 			currentmaterial.SetFloat("_WavesStepness",(wavesstepness*0.1f));
@@ -559,7 +552,7 @@ if (watertype!=7) {
 			currentmaterial.SetFloat("_Mix4",(mix4*0.2f));
 			currentmaterial.SetFloat("_MovX",(movexi*0.2f));
 			currentmaterial.SetFloat("_MovY",(moveyi*0.2f));
-			currentmaterial.SetFloat("_WavesOnOff",(float)wavesonoff);
+			currentmaterial.SetFloat("_WavesOnOff",wavesonoff);
 			currentmaterial.SetFloat("_WavesAmplitude",(wavesamplitude));
 			currentmaterial.SetFloat("_WavesFrequency",(wavesfrequency*0.01f));
 			currentmaterial.SetFloat("_WavesStepness",(wavesstepness*0.1f));
