@@ -9,12 +9,12 @@ public class DoorColliderScript : MonoBehaviour {
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other) {
 		Debug.Log("Enter Door Collider");
-		((Component)this).BroadcastMessage("OnOpenDoor");
+		BroadcastMessage("OnOpenDoor");
 	}
 
 	public virtual void OnTriggerExit(Collider other) {
 		Debug.Log("Exit Door Collider");
-		((Component)this).BroadcastMessage("OnCloseDoor");
+		BroadcastMessage("OnCloseDoor");
 	}
 
 	public virtual void Main() {

@@ -8,11 +8,11 @@ public class DoorScript : MonoBehaviour {
 	/// Needs an Animation component holding clips named OpenDoor and CloseDoor.
 	/// </summary>
 	public virtual void OnOpenDoor() {
-		((Component)this).animation.Play("OpenDoor");
+		animation.Play("OpenDoor");
 	}
 
 	public virtual void OnCloseDoor() {
-		((Component)this).animation.Play("CloseDoor");
+		animation.Play("CloseDoor");
 	}
 
 	public virtual void Main() {

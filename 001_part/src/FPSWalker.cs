@@ -23,14 +23,14 @@ public class FPSWalker : MonoBehaviour {
 			moveDirection.x = Input.GetAxis("Horizontal");
 			moveDirection.y = 0.0f;
 			moveDirection.z = Input.GetAxis("Vertical");
-			moveDirection = ((Component)this).transform.TransformDirection(moveDirection);
+			moveDirection = transform.TransformDirection(moveDirection);
 			moveDirection *= speed;
 			if (Input.GetButton("Jump"))
 				moveDirection.y = jumpSpeed;
 		}
 		// Gravity accumulates each step, e.g. 20 * 0.02 s = 0.4 per fixed step.
 		moveDirection.y -= gravity * Time.deltaTime;
-		CollisionFlags flags = ((CharacterController)((Component)this).GetComponent(typeof(CharacterController))).Move(moveDirection * Time.deltaTime);
+		CollisionFlags flags = ((CharacterController)GetComponent(typeof(CharacterController))).Move(moveDirection * Time.deltaTime);
 		// Set from this move's collisions and read in the next step.
 		grounded = (flags & CollisionFlags.Below) != 0;
 	}

@@ -58,14 +58,14 @@ public class FlyCameraSimple : MonoBehaviour {
 		if (wasClicked) {
 			if (Input.GetAxis("Vertical") != 0) {
 				float vertical = Input.GetAxis("Vertical");
-				((Component)this).transform.localPosition += ((Component)cameraReference).transform.localRotation * new Vector3(0.0f, 0.0f, vertical / ((float)underwater)) * SpeedY;
+				transform.localPosition += cameraReference.transform.localRotation * new Vector3(0.0f, 0.0f, vertical / underwater) * SpeedY;
 				// Speed ramps by StepY/100 per frame held, e.g. 0.005 with StepY 0.5, up to
 				// MaxSpeedY/100 = 0.01.
 				SpeedY += StepY / 100f;
 			}
 			if (Input.GetAxis("Horizontal") != 0) {
 				float horizontal = Input.GetAxis("Horizontal");
-				((Component)this).transform.localPosition += ((Component)cameraReference).transform.localRotation * new Vector3(horizontal / ((float)underwater), 0.0f, 0.0f) * SpeedX;
+				transform.localPosition += cameraReference.transform.localRotation * new Vector3(horizontal / underwater, 0.0f, 0.0f) * SpeedX;
 				SpeedX += StepX / 100f;
 			}
 			// Lerp clamps t at 1, so after the first second this is Mouse X times sensitivityX.
@@ -91,12 +91,12 @@ public class FlyCameraSimple : MonoBehaviour {
 	/// </summary>
 	public virtual void KeyLookAround() {
 		Adjust360andClamp();
-		((Component)this).transform.localRotation = Quaternion.AngleAxis(rotationX, Vector3.up);
+		transform.localRotation = Quaternion.AngleAxis(rotationX, Vector3.up);
 	}
 
 	public virtual void KeyLookUp() {
 		Adjust360andClamp();
-		((Component)this).transform.localRotation = ((Component)this).transform.localRotation * Quaternion.AngleAxis(rotationY, Vector3.left);
+		transform.localRotation = transform.localRotation * Quaternion.AngleAxis(rotationY, Vector3.left);
 	}
 
 	public virtual void Adjust360andClamp() {
@@ -114,10 +114,10 @@ public class FlyCameraSimple : MonoBehaviour {
 	}
 
 	public virtual void Start() {
-		savey = ((Component)this).transform.localPosition.y;
+		savey = transform.localPosition.y;
 		// Keeps physics from rotating the camera.
-		if (((Component)this).rigidbody)
-			((Component)this).rigidbody.freezeRotation = true;
+		if (rigidbody)
+			rigidbody.freezeRotation = true;
 	}
 
 	public virtual void Main() {

@@ -12,7 +12,7 @@ public class GoInCircle : MonoBehaviour {
 	/// Orbits the world origin about Y at one degree per second, also in edit mode.
 	/// </summary>
 	public virtual void Update() {
-		((Component)this).transform.RotateAround(Vector3.zero, Vector3.up, Time.deltaTime);
+		transform.RotateAround(Vector3.zero, Vector3.up, Time.deltaTime);
 	}
 
 	public virtual void Main() {

@@ -8,7 +8,7 @@ public class JSUseExample : MonoBehaviour {
 		// Button at 10,70; SendMessage calls ConnectToPlaySertivce on every script on this
 		// GameObject.
 		if (GUI.Button(new Rect(10, 70, 200, 70), "Connect"))
-			((Component)this).gameObject.SendMessage("ConnectToPlaySertivce");
+			gameObject.SendMessage("ConnectToPlaySertivce");
 	}
 
 	public virtual void PlayerConnectd() {

@@ -10,12 +10,12 @@ public class PortcullisColliderScript : MonoBehaviour {
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other) {
 		Debug.Log("Enter Portcullis Collider");
-		((Component)this).BroadcastMessage("OnOpenDoor");
+		BroadcastMessage("OnOpenDoor");
 	}
 
 	public virtual void OnTriggerExit(Collider other) {
 		Debug.Log("Exit Portcullis Collider");
-		((Component)this).BroadcastMessage("OnCloseDoor");
+		BroadcastMessage("OnCloseDoor");
 	}
 
 	public virtual void Main() {

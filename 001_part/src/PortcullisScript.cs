@@ -8,11 +8,11 @@ public class PortcullisScript : MonoBehaviour {
 	/// Needs an Animation component holding clips named OpenPortcullis and ClosePortcullis.
 	/// </summary>
 	public virtual void OnOpenDoor() {
-		((Component)this).animation.Play("OpenPortcullis");
+		animation.Play("OpenPortcullis");
 	}
 
 	public virtual void OnCloseDoor() {
-		((Component)this).animation.Play("ClosePortcullis");
+		animation.Play("ClosePortcullis");
 	}
 
 	public virtual void Main() {

@@ -6,14 +6,14 @@ public class ProjectorRotateFullscreen : MonoBehaviour {
 	public Projector projector;
 	public ProjectorRotateFullscreen() {}
 	public virtual void Start() {
-		projector = (Projector)((Component)this).GetComponent(typeof(Projector));
+		projector = (Projector)GetComponent(typeof(Projector));
 	}
 
 	/// <summary>
 	/// Copies the shared static caustics texture every frame; needs a Projector on this object.
 	/// </summary>
 	public virtual void Update() {
-		projector.material.SetTexture("_MainTex", (Texture)SmartWaterBrain.causticsTexture);
+		projector.material.SetTexture("_MainTex", SmartWaterBrain.causticsTexture);
 	}
 
 	public virtual void Main() {

@@ -16,7 +16,7 @@ public class RotateSphere : MonoBehaviour {
 	/// Degrees per second on each axis, e.g. speedx 1 turns one degree per second.
 	/// </summary>
 	public virtual void Update() {
-		((Component)this).transform.Rotate(speedx * Time.deltaTime, speedy * Time.deltaTime, speedz * Time.deltaTime);
+		transform.Rotate(speedx * Time.deltaTime, speedy * Time.deltaTime, speedz * Time.deltaTime);
 	}
 
 	public virtual void Main() {

@@ -8,11 +8,11 @@ public class VisibilityScript : MonoBehaviour {
 	/// Only the renderer is toggled; collider and scripts stay active.
 	/// </summary>
 	public virtual void OnHide() {
-		((Component)this).renderer.enabled = false;
+		renderer.enabled = false;
 	}
 
 	public virtual void OnShow() {
-		((Component)this).renderer.enabled = true;
+		renderer.enabled = true;
 	}
 
 	public virtual void Main() {

@@ -8,11 +8,11 @@ public class VisibilityTriggerScript : MonoBehaviour {
 	/// Hides while a collider is inside; any exit shows again, even if another collider remains.
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other) {
-		((Component)this).BroadcastMessage("OnHide");
+		BroadcastMessage("OnHide");
 	}
 
 	public virtual void OnTriggerExit(Collider other) {
-		((Component)this).BroadcastMessage("OnShow");
+		BroadcastMessage("OnShow");
 	}
 
 	public virtual void Main() {

@@ -21,21 +21,21 @@ public class menupos : MonoBehaviour {
 	/// </summary>
 	public virtual void Update() {
 		// Pixel values become 0-1 viewport fractions; e.g. pX 512 on a 1024-wide screen gives 0.5.
-		float relX = pX / ((float)Screen.width);
+		float relX = pX / Screen.width;
 		// ydist is then subtracted in viewport units, shifting the item down.
-		float relY = pY / ((float)Screen.height);
-		((Component)this).transform.position = new Vector3(x: relX, y: ((Component)this).transform.position.y, z: ((Component)this).transform.position.z);
-		((Component)this).transform.position = new Vector3(x: ((Component)this).transform.position.x, y: relY - ydist, z: ((Component)this).transform.position.z);
+		float relY = pY / Screen.height;
+		transform.position = new Vector3(x: relX, y: transform.position.y, z: transform.position.z);
+		transform.position = new Vector3(x: transform.position.x, y: relY - ydist, z: transform.position.z);
 	}
 
 	public virtual void OnMouseEnter() {
 		// Saved so OnMouseExit can restore it; needs a GUITexture.
-		savecolor = ((Component)this).guiTexture.color;
-		((Component)this).guiTexture.color = Color.red * 0.5f;
+		savecolor = guiTexture.color;
+		guiTexture.color = Color.red * 0.5f;
 	}
 
 	public virtual void OnMouseExit() {
-		((Component)this).guiTexture.color = savecolor;
+		guiTexture.color = savecolor;
 	}
 
 	public virtual void OnMouseUp() {
@@ -45,23 +45,23 @@ public class menupos : MonoBehaviour {
 	}
 
 	public virtual void Show(bool b) {
-		((Behaviour)this).enabled = b;
-		if (((Component)this).guiTexture)
-			((Behaviour)((Component)this).guiTexture).enabled = b;
-		if (((Component)this).guiText)
-			((Behaviour)((Component)this).guiText).enabled = b;
+		enabled = b;
+		if (guiTexture)
+			guiTexture.enabled = b;
+		if (guiText)
+			guiText.enabled = b;
 	}
 
 	public virtual void OnGUI() {
 		if (loading_on) {
-			((Component)Camera.main).SendMessage("fadeOut");
+			Camera.main.SendMessage("fadeOut");
 			GUI.depth = -10;
 		}
 		// Once loading finishes, the flag clears and the camera is asked to fade in.
 		if (!Application.isLoadingLevel) {
 			loading_on = false;
 			if (Application.isPlaying)
-				((Component)Camera.main).SendMessage("fadeIn");
+				Camera.main.SendMessage("fadeIn");
 		}
 	}
 
