@@ -58,12 +58,12 @@ public class GameManager : MonoBehaviour
     public bool horseWaitSound = true;
 
     void Start(){
-        Instantiate();
+        FindManagers();
         audioManager.playBackgroundMusic(true);
         GeneralSettings.SystemLanguageControl();
     }
 
-    void Instantiate(){
+    void FindManagers(){
         guiManager = GameObject.FindGameObjectWithTag("Manager").GetComponent<GuiManager>();
         audioManager = GameObject.FindGameObjectWithTag("Manager").GetComponent<AudioManager>();
         prefManager = GameObject.FindGameObjectWithTag("Manager").GetComponent<PrefManager>();
@@ -169,12 +169,12 @@ public class GameManager : MonoBehaviour
 
                 selectedHorseInt = player.SelectedHorse;
                 selectedHorse = (GameObject)Instantiate(horsePrebs[player.SelectedHorse].HorsePrefab, player.LastHorsePosition, player.LastHorseRotation);
-            Vector3 vector1 = new Vector3(selectedHorse.transform.position.x + 1, selectedHorse.transform.position.y + 0.5f, selectedHorse.transform.position.z + 1);
-            Vector3 vector2 = new Vector3(selectedHorse.transform.position.x + 3, selectedHorse.transform.position.y + 0.5f, selectedHorse.transform.position.z + 3);
+            Vector3 riderPosition = new Vector3(selectedHorse.transform.position.x + 1, selectedHorse.transform.position.y + 0.5f, selectedHorse.transform.position.z + 1);
+            Vector3 dogPosition = new Vector3(selectedHorse.transform.position.x + 3, selectedHorse.transform.position.y + 0.5f, selectedHorse.transform.position.z + 3);
 
             GameObject dog=GameObject.FindWithTag("dog");
-            dog.transform.position = vector2;
-                selectedCharachter.transform.position = vector1;
+            dog.transform.position = dogPosition;
+                selectedCharachter.transform.position = riderPosition;
                 selectedCharachter.transform.rotation = player.LastHorseRotation;
             }
             else{
@@ -375,7 +375,7 @@ public class GameManager : MonoBehaviour
     else
     {
         // Application just resumed
-        Instantiate();
+        FindManagers();
         Resume();
     }
 }

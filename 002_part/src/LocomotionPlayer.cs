@@ -74,16 +74,16 @@ public class LocomotionPlayer : MonoBehaviour
 		// Casts from 1 unit above the feet, straight ahead, up to 3 units away.
 		Ray ray = new Ray(headPos, lookDirection);
 	
-		RaycastHit dist;
+		RaycastHit hit;
 	
-		if(Physics.Raycast(ray, out dist, 3))
+		if(Physics.Raycast(ray, out hit, 3))
 		{
-			if(dist.transform.gameObject.tag == "Horse" && !ridingHorse)
+			if(hit.transform.gameObject.tag == "Horse" && !ridingHorse)
 			{
 				
 				// Any horse looked at while not riding becomes the current horse, even without
 				// pressing use.
-				currentHorse = dist.transform.gameObject;
+				currentHorse = hit.transform.gameObject;
 
 				horseControl = currentHorse.GetComponent<HorseControl>();
 				horse = currentHorse.GetComponent<Horse>();
@@ -112,7 +112,7 @@ public class LocomotionPlayer : MonoBehaviour
 				
 			}  
 			
-			if(dist.transform.gameObject.tag == "Vagoon")
+			if(hit.transform.gameObject.tag == "Vagoon")
 			{
 				
 				// A horse must have been looked at first, because its currentVagoon gives the
@@ -142,10 +142,10 @@ public class LocomotionPlayer : MonoBehaviour
 			}      
 			
 			// The dog is matched by object name, not by tag.
-			if(dist.transform.gameObject.name == "dog" && inputManager.use)
+			if(hit.transform.gameObject.name == "dog" && inputManager.use)
 			{
-				dist.transform.gameObject.GetComponent<DogControl>().idling = false;
-				dist.transform.gameObject.GetComponent<AnimalSounds>().PlaySound();
+				hit.transform.gameObject.GetComponent<DogControl>().idling = false;
+				hit.transform.gameObject.GetComponent<AnimalSounds>().PlaySound();
 			}  
 		}
 

@@ -8,7 +8,7 @@ public class WP8Dialog : WP8PopupBase {
 	/// </summary>
 	public static WP8Dialog Create(string title, string message) {
 
-		WP8Dialog dialog = new GameObject("WP8Dialog").AddComponent<WP8Dialog>() as WP8Dialog;
+		WP8Dialog dialog = new GameObject("WP8Dialog").AddComponent<WP8Dialog>();
 		dialog.title = title;
 		dialog.message = message;
 		

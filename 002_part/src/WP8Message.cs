@@ -8,7 +8,7 @@ public class WP8Message : WP8PopupBase {
 	/// </summary>
 	public static WP8Message Create(string title, string message) {
 
-		WP8Message msg = new GameObject("WP8Message").AddComponent<WP8Message>() as WP8Message;
+		WP8Message msg = new GameObject("WP8Message").AddComponent<WP8Message>();
 		msg.title = title;
 		msg.message = message;
 		

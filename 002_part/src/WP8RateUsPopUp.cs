@@ -8,7 +8,7 @@ public class WP8RateUsPopUp : WP8PopupBase {
 	/// </summary>
 	public static WP8RateUsPopUp Create(string title, string message) {
 
-		WP8RateUsPopUp dialog = new GameObject("WP8RateUsPopUp").AddComponent<WP8RateUsPopUp>() as WP8RateUsPopUp;
+		WP8RateUsPopUp dialog = new GameObject("WP8RateUsPopUp").AddComponent<WP8RateUsPopUp>();
 		dialog.title = title;
 		dialog.message = message;
 		
